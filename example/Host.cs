@@ -1,4 +1,4 @@
-// The start: plays the browser plug-in's part; arguments stand for the user's clicks.
+// The start: plays the plug-in's part.
 using System;
 using System.Linq;
 using System.Windows.Controls;

@@ -125,10 +125,7 @@ namespace System.Windows
     {
         public GridLength(double pixels)
         {
-            this.Value = pixels;
         }
-
-        public double Value { get; }
     }
 }
 

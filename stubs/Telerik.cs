@@ -49,7 +49,7 @@ namespace Telerik.Windows.Controls
                 return copy;
             }).ToList();
             List<GridViewRow> rows = new List<GridViewRow>();
-            foreach (object item in items ?? new object[0])
+            foreach (object item in items)
             {
                 GridViewRow row = new GridViewRow { Record = new DataRecordCreateEventArgs { Data = item } };
                 top.PreviewDataRecordCreate?.Invoke(top, row.Record);
