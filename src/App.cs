@@ -48,9 +48,9 @@ namespace SilverlightApplication2
             try
             {
                 string errorMsg = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
-                // Double quotes become single quotes and CRLF becomes a literal \n, so the message
-                // cannot end the JavaScript string literal or break it across lines.
-                errorMsg = errorMsg.Replace('"', '\'').Replace("\r\n", @"\n");
+                // Backslashes double, double quotes become single and line ends a literal \n, so the
+                // message cannot end the JavaScript string literal or break it across lines.
+                errorMsg = errorMsg.Replace(@"\", @"\\").Replace('"', '\'').Replace("\r\n", @"\n").Replace("\n", @"\n");
 
                 // Any failure while reporting is swallowed so the error handler itself never
                 // throws.

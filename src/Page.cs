@@ -20,11 +20,16 @@ namespace SilverlightApplication2
         }
 
         /// <summary>
-        /// Runs for every record created, including child records, so every row is marked
+        /// Runs for every record created, including child records; a record with Items is marked
         /// expandable and gets its own child table.
         /// </summary>
         void TableDefinition_PreviewDataRecordCreate(object sender, Telerik.Windows.Data.DataRecordCreateEventArgs e)
         {
+            if (((MyObject)e.Data).Items == null)
+            {
+                return;
+            }
+
             e.IsExpandableRecord = true;
 
             GridViewTableDefinition childTable = new GridViewTableDefinition();
@@ -43,8 +48,7 @@ namespace SilverlightApplication2
                 ButtonWidth = 50
             };
             childTable.FieldDescriptors.Add(editDescrButtonColumn);
-            // Assumes every record's data is a MyObject; a child with null Items gets a null
-            // DataSource.
+            // Assumes every record's data is a MyObject.
             childTable.DataSource = ((MyObject)e.Data).Items;
             e.ChildTableDefinitions.Add(childTable);
         }

@@ -32,7 +32,7 @@ public class JobTests
         var grid = ((Page)this.app.RootVisual).RadGridView1;
         var children = grid.Expand(grid.Rows[2]);
         Button edit = (Button)children[5].Cells[1];
-        Assert.Equal((10, "5", "Edit", 50.0), (children.Count, ((TextBlock)children[5].Cells[0]).Text, edit.Content, edit.Width));
+        Assert.Equal((10, "5", "Edit", 50.0, false), (children.Count, ((TextBlock)children[5].Cells[0]).Text, edit.Content, edit.Width, children[5].Record.IsExpandableRecord));
         edit.OnClick();
         Assert.Equal("MessageBox: 5", this.console.ToString().Trim());
     }
@@ -41,7 +41,7 @@ public class JobTests
     public void ErrorIsReportedAfterTheHandler()
     {
         this.app.UnhandledException += (sender, e) => Assert.Equal("", this.console.ToString());
-        this.app.Run(() => throw new Exception("a \"b\"\r\nc"));
-        Assert.StartsWith("Eval: throw new Error(\"Unhandled Error in Silverlight 2 Application a 'b'\\nc   at ", this.console.ToString());
+        this.app.Run(() => throw new Exception("a \"b\"\r\nc\n\\"));
+        Assert.StartsWith("Eval: throw new Error(\"Unhandled Error in Silverlight 2 Application a 'b'\\nc\\n\\\\   at ", this.console.ToString());
     }
 }
