@@ -5,13 +5,13 @@ using System.Windows.Controls;
 using SilverlightApplication2;
 using Xunit;
 
-public class JobTests
+public class AppTests
 {
     private readonly StringWriter console = new StringWriter();
 
     private readonly App app = new App();
 
-    public JobTests()
+    public AppTests()
     {
         Console.SetOut(this.console);
     }
